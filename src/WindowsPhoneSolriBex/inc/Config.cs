@@ -1,0 +1,26 @@
+namespace solriBex
+{
+    /// <summary>
+    /// Stores the variables required to perform authentication process. 
+    /// </summary>
+    class Config
+    {
+       public string Web21c_Environment { get; set; }
+       public string certFile { get; set; }
+       public string serverCertFile { get; set; }
+       public string certPassword { get; set; }
+
+       public Config(string certificateType, string pfxFile, string certFile, string pfxFilePassword)
+       {
+           this.Web21c_Environment = certificateType;
+           this.certFile = pfxFile;
+           this.serverCertFile = certFile;
+           this.certPassword = pfxFilePassword;
+       }
+
+        public Config()
+        {
+
+        }
+    }
+}

@@ -283,6 +283,7 @@ namespace solriBex
             SetupWizzard.configSetValue(configuration, "certFile", sdkConfig.certFile);
             SetupWizzard.configSetValue(configuration, "serverCertFile", sdkConfig.serverCertFile);
             SetupWizzard.configSetValue(configuration, "certPassword", sdkConfig.certPassword);
+            SetupWizzard.configSetValue(configuration, "setupFinished", "true");
             
             configuration.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("appSettings");

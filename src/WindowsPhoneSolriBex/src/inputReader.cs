@@ -155,6 +155,12 @@ namespace solriBex
                             createAccount(args);
                             break;
                         }
+
+                    default:
+                        {
+                           invalidCommand();
+                            break;
+                        }
                 }
             }
         }

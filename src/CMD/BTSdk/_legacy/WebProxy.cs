@@ -39,6 +39,10 @@ namespace SYRIVO.Sdk.Core
                 {
                     xel = getElementWithMatchingAttributeValue(doc, "Timestamp", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd", idValue);
                 }
+                if (xel == null)
+                {
+                    xel = getElementWithMatchingAttributeValue(doc, "Assertion", "urn:oasis:names:tc:SAML:1.0:assertion", idValue);
+                }
             }
 
             return xel;

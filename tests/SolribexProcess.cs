@@ -38,6 +38,18 @@ namespace solriBex.Tests
             config.Save(ConfigFile);
         }
 
+        /// <summary>The settings that point the program at the stand-in platform with its certificates.</summary>
+        public static Dictionary<string, string> Development(string certFile = "client.pfx")
+        {
+            return new Dictionary<string, string>
+            {
+                { "Web21c_Environment", "development" },
+                { "certFile", Repository.Cert(certFile) },
+                { "certPassword", "standin" },
+                { "serverCertFile", Repository.Cert("server.cer") },
+            };
+        }
+
         public string Setting(string key)
         {
             var config = new XmlDocument();
@@ -94,6 +106,11 @@ namespace solriBex.Tests
                 }
                 return folder;
             }
+        }
+
+        public static string Cert(string name)
+        {
+            return Path.Combine(Root, "stubs", "certs", name);
         }
     }
 }

@@ -53,7 +53,7 @@ namespace SYRIVO.Sdk.Core {
         }
 
         public static string resolveServicePolicy(string service) {
-            string servicePolicy = Configuration.getPolicy(service, SYRIVO.Sdk.Core.Messages.Sandbox);
+            string servicePolicy = Configuration.getPolicy(service, Configuration.ResolveEnvironment());
             return servicePolicy;
         }
 

@@ -81,7 +81,8 @@ namespace SYRIVO.Sdk.Core
 	        foreach (var xmlNode in loginNodes)
 	        {
 	            var navigator = xmlNode.CreateNavigator();
-	            if (navigator.MoveToFollowing("Assertion", "urn:oasis:names:tc:SAML:1.0:assertion"))
+	            if ((navigator.LocalName == "Assertion" && navigator.NamespaceURI == "urn:oasis:names:tc:SAML:1.0:assertion")
+	                || navigator.MoveToFollowing("Assertion", "urn:oasis:names:tc:SAML:1.0:assertion"))
 	            {
 	                if (AssertionNode == null || (AssertionNode != null && !IsCurrent))
 	                {

@@ -148,16 +148,24 @@ namespace solriBex
 
         public System.Collections.ObjectModel.Collection<SYRIVO.Sdk.Messaging.InboundCapability.Message> readInboundSMS(string keyword)
         {
-            SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager msg =
-                new SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager();
+            try
+            {
+                SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager msg =
+                    new SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager();
 
-            if (!string.IsNullOrEmpty(keyword))
-            {
-                return msg.GetReceivedMessages(keyword);
+                if (!string.IsNullOrEmpty(keyword))
+                {
+                    return msg.GetReceivedMessages(keyword);
+                }
+                else
+                {
+                    return msg.GetReceivedMessages();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                return msg.GetReceivedMessages();
+                Interaction.dealWithException(ex);
+                return new System.Collections.ObjectModel.Collection<SYRIVO.Sdk.Messaging.InboundCapability.Message>();
             }
         }
 

@@ -50,6 +50,14 @@ namespace solriBex.Tests
             };
         }
 
+        public void Set(string key, string value)
+        {
+            var config = new XmlDocument();
+            config.Load(ConfigFile);
+            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='" + key + "']")).SetAttribute("value", value);
+            config.Save(ConfigFile);
+        }
+
         public string Setting(string key)
         {
             var config = new XmlDocument();

@@ -278,12 +278,13 @@ namespace SolriBex.StandIn
             {
                 string id = NewId("conference");
                 conferences[id] = new Conference { EventUrl = Arg(r, "eventUrl") ?? "", Start = DateTime.UtcNow };
+                Console.WriteLine("CONFERENCE " + id + (conferences[id].EventUrl == "" ? "" : " event=" + conferences[id].EventUrl));
                 return Xml.E("conferenceId", id);
             });
             Add("SessionConferencing", "inviteParticipant", r =>
             {
                 string conferenceId = Required(r, "conferenceId"), uri = Required(r, "participantUri");
-                Int(r, "announcementType");
+                int announcement = Int(r, "announcementType");
                 Conference conference = FindConference(conferenceId);
                 if (conference.End != null)
                 {
@@ -292,7 +293,7 @@ namespace SolriBex.StandIn
                 var participant = new Participant { Id = NewId("participant"), ConferenceId = conferenceId, Uri = uri, Start = DateTime.UtcNow };
                 participants[participant.Id] = participant;
                 conference.Status = "Active";
-                Console.WriteLine("INVITE " + conferenceId + " " + participant.Id + " " + uri);
+                Console.WriteLine("INVITE " + conferenceId + " " + participant.Id + " " + uri + " announcement=" + announcement);
                 return Xml.E("participantId", participant.Id);
             });
             Add("SessionConferencing", "getParticipants", r =>

@@ -95,6 +95,7 @@ namespace solriBex.Tests
             ConferenceCall conference = manager.CreateConference("http://caller.example/conference");
             Assert.StartsWith("conference-", conference.ConferenceId);
             Assert.Equal("http://caller.example/conference", conference.EventUrl);
+            Assert.Equal("CONFERENCE " + conference.ConferenceId + " event=http://caller.example/conference", platform.WaitFor("CONFERENCE " + conference.ConferenceId));
 
             conference.UpdateConferenceStatus();
             Assert.Equal(ConferenceStatus.Initial, conference.ConferenceInfo.ConferenceStatus);
@@ -102,9 +103,9 @@ namespace solriBex.Tests
             Assert.InRange(conference.ConferenceInfo.StartTime.ToUniversalTime(), DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddSeconds(5));
 
             string alice = conference.InviteParticipant(Alice);
-            Assert.Equal("INVITE " + conference.ConferenceId + " " + alice + " " + Alice, platform.WaitFor("INVITE " + conference.ConferenceId + " " + alice));
+            Assert.Equal("INVITE " + conference.ConferenceId + " " + alice + " " + Alice + " announcement=0", platform.WaitFor("INVITE " + conference.ConferenceId + " " + alice));
             string bob = conference.InviteParticipant(Bob, 2);
-            Assert.Equal("INVITE " + conference.ConferenceId + " " + bob + " " + Bob, platform.WaitFor("INVITE " + conference.ConferenceId + " " + bob));
+            Assert.Equal("INVITE " + conference.ConferenceId + " " + bob + " " + Bob + " announcement=2", platform.WaitFor("INVITE " + conference.ConferenceId + " " + bob));
             Assert.Equal(new[] { alice, bob }, conference.ParticipantInfos.Select(p => p.ParticipantId));
             Assert.All(conference.ParticipantInfos, p => Assert.Equal(ParticipantStatus.Connected, p.ParticipantStatus));
             Assert.All(conference.ParticipantInfos, p => Assert.True(p.ParticipantConnected && p.StartTime >= conference.ConferenceInfo.StartTime));
@@ -131,6 +132,7 @@ namespace solriBex.Tests
         {
             var manager = new SessionConferencingManager();
             ConferenceCall conference = manager.CreateConference();
+            Assert.Equal("CONFERENCE " + conference.ConferenceId, platform.WaitFor("CONFERENCE " + conference.ConferenceId));
             Assert.Equal(ConferenceStatus.Initial, manager.GetConferenceInfo(conference.ConferenceId).ConferenceStatus);
             Assert.Throws<UnknownParticipantException>(() => conference.DisconnectParticipant("participant-nosuch"));
         }

@@ -128,8 +128,8 @@ namespace solriBex.Tests
             string[] invites = platform.Lines.Where(l => l.StartsWith("INVITE ")).Where(l => l.Contains("0090004")).ToArray();
             Assert.Equal(2, invites.Length);
             Assert.Equal(invites[0].Split(' ')[1], invites[1].Split(' ')[1]);
-            Assert.EndsWith(" tel:7700900041", invites[0]);
-            Assert.EndsWith(" tel:+447700900042", invites[1]);
+            Assert.Contains(" tel:7700900041 ", invites[0]);
+            Assert.Contains(" tel:+447700900042 ", invites[1]);
         }
     }
 

@@ -276,9 +276,9 @@ namespace SolriBex.StandIn
             // SessionConferencing: conferences whose invited participants answer at once.
             Add("SessionConferencing", "createConference", r =>
             {
-                string id = NewId("conference");
-                conferences[id] = new Conference { EventUrl = Arg(r, "eventUrl") ?? "", Start = DateTime.UtcNow };
-                Console.WriteLine("CONFERENCE " + id + (conferences[id].EventUrl == "" ? "" : " event=" + conferences[id].EventUrl));
+                string id = NewId("conference"), eventUrl = Arg(r, "eventUrl") ?? "";
+                conferences[id] = new Conference { EventUrl = eventUrl, Start = DateTime.UtcNow };
+                Console.WriteLine("CONFERENCE " + id + (eventUrl == "" ? "" : " event=" + eventUrl));
                 return Xml.E("conferenceId", id);
             });
             Add("SessionConferencing", "inviteParticipant", r =>

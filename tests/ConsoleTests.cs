@@ -33,6 +33,7 @@ namespace solriBex.Tests
             Assert.Contains("Type help to see the commands.", output);
             Assert.EndsWith("Goodbye." + System.Environment.NewLine, output);
             Assert.Equal(output.IndexOf("solriBex commands:"), output.LastIndexOf("solriBex commands:"));
+            Assert.Equal("Goodbye.", new SolribexProcess().Type("   ").Trim());
         }
 
         [Fact]
@@ -80,13 +81,14 @@ namespace solriBex.Tests
         [Fact]
         public void SmsIsSentFromTheSenderOrTheDefaultAndAMalformedNumberSendsNothing()
         {
-            string output = solribex.Type("sms tel:+447700900011 \"hello there\" Dee", "sms 07700900012 hi",
-                "sms", "+447700900013", "prompted text", "", "sms 12 lost", "exit");
+            string output = solribex.Type("sms TEL:+447700900011 \"Hello there\" Dee", "sms 07700900012 hi",
+                "sms", "+447700900013", "prompted text", "", "sms", "+447700900014", "", "", "sms 12 lost", "exit");
 
             Assert.Equal(3, output.Split('\n').Count(l => l.StartsWith("The SMS message has been sent.")));
+            Assert.Contains("The command or its syntax is not correct.", output);
             Assert.Contains("The SMS message could not be sent.", output);
             string held = string.Join("\n", platform.Lines);
-            Assert.Contains("from=dee to=tel:+447700900011 text=hello there", held);
+            Assert.Contains("from=Dee to=tel:+447700900011 text=Hello there", held);
             Assert.Contains("from=solriBex to=tel:7700900012 text=hi", held);
             Assert.Contains("from=solriBex to=tel:+447700900013 text=prompted text", held);
             Assert.DoesNotContain("lost", held);

@@ -325,6 +325,7 @@ namespace solriBex
             RegistryKey localKey = Registry.LocalMachine.OpenSubKey(Resources.java_registry_key);
             if (localKey != null)  
             {
+                localKey.Close();
                 return true;
             }
             else

@@ -27,8 +27,9 @@ namespace solriBex
             {
                 string input = Interaction.input();
                 string[] commands = reader.getCommands(input);
-                if (commands.Length > 0 &&
-                    (commands[0].Equals("exit") || commands[0].Equals("quit")))
+                // the end of the input ends the program as exit does
+                if (input == null || (commands.Length > 0 &&
+                    (commands[0].Equals("exit") || commands[0].Equals("quit"))))
                 {
                     break;
                 }

@@ -374,7 +374,9 @@ namespace solriBex
 
         private void sendSMS(string[] args)
         {
-            if ((args.Length == 4) || (args.Length == 3))
+            // an empty number or message would leave the sender in its place
+            if (((args.Length == 4) || (args.Length == 3))
+                && !string.IsNullOrEmpty(removeQuotes(args[1])) && !string.IsNullOrEmpty(removeQuotes(args[2])))
             {
                 args = verifyArgs(args);
                 Interaction.output(Resources.sending_sms_message);
@@ -444,7 +446,6 @@ namespace solriBex
             List<string> original = new List<string>(args);
             for (int i = 0; i < original.Count; i++)
             {
-                original[i] = original[i].ToLower();
                 original[i] = removeQuotes(original[i]);
                 if(string.IsNullOrEmpty(original[i]))
                 {
@@ -457,9 +458,9 @@ namespace solriBex
 
         public string[] getCommands(string command)
         {
-            if (string.IsNullOrEmpty(command))
+            if (string.IsNullOrWhiteSpace(command))
             {
-                return command.Split(' ');
+                return new string[] { "" };
             }
 
             Regex r = new Regex("((\\s*(\"(?<param>.+?)\"|(?<param>\\S+))))",

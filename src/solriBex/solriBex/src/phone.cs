@@ -203,6 +203,7 @@ namespace solriBex
         {
             // SMS API may use protocol
             // Correct those errors If we get a  TEL:5555555555
+            val = val.ToLower();
             string regex = Resources.regex_for_valid_phone_with_protocol;
             if (System.Text.RegularExpressions.Regex.Match(val, regex).Success)
             {

@@ -361,7 +361,7 @@ namespace SolriBex.StandIn
             Add("OutboundCallFlow", "getCallFlowInformation", r =>
             {
                 string id = Required(r, "callId");
-                return "<callFlowInfo xsi:type=\"xsd:string\">" + Xml.Escape(FlowInformation(id, FindFlow(id))) + "</callFlowInfo>";
+                return "<callFlowInfo>" + Xml.Escape(FlowInformation(id, FindFlow(id))) + "</callFlowInfo>";
             });
             Add("InboundCallFlow", "addInboundCallMapping", r =>
             {
@@ -387,7 +387,7 @@ namespace SolriBex.StandIn
                         ? "destinationUri=" + u + " name=" + mappings[u] + " status=active activeCalls=0"
                         : "destinationUri=" + u + " status=notFound")
                     .Concat(Texts(r, "callIds").Select(id => flows.ContainsKey(id) ? FlowInformation(id, flows[id]) : "callId=" + id + " status=notFound"));
-                return "<callFlowInfo xsi:type=\"xsd:string\">" + Xml.Escape("timeWindowMins=" + window + "\n" + string.Join("\n", lines)) + "</callFlowInfo>";
+                return "<callFlowInfo>" + Xml.Escape("timeWindowMins=" + window + "\n" + string.Join("\n", lines)) + "</callFlowInfo>";
             });
         }
 

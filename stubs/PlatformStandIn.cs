@@ -33,9 +33,9 @@ namespace SolriBex.StandIn
     static class Program
     {
         const string Usage = "usage: PlatformStandIn.exe [--port N] [--client-cert FILE.cer]... [--server-pfx FILE.pfx]"
-            + " [--server-password PASSWORD] [--daily-limit N]\n"
+            + " [--server-password PASSWORD] [--daily-limit N] [--ds-prefix PREFIX]\n"
             + "defaults: --port 18021 --client-cert certs/client.cer --server-pfx certs/server.pfx --server-password standin,"
-            + " no daily limit (certs/ is stubs/certs/, looked for upwards from the program's folder)";
+            + " no daily limit, answers signed with the ds: prefix (certs/ is stubs/certs/, looked for upwards from the program's folder)";
 
         static Gateway gateway;
         static Platform platform;
@@ -59,6 +59,7 @@ namespace SolriBex.StandIn
                         case "--server-pfx": serverPfx = value ?? throw new FormatException(); i++; break;
                         case "--server-password": serverPassword = value ?? throw new FormatException(); i++; break;
                         case "--daily-limit": dailyLimit = int.Parse(value, CultureInfo.InvariantCulture); i++; break;
+                        case "--ds-prefix": Gateway.DsPrefix = value ?? throw new FormatException(); i++; break;
                         case "--help": Console.WriteLine(Usage); return 0;
                         default: throw new FormatException();
                     }
@@ -225,6 +226,8 @@ namespace SolriBex.StandIn
         readonly X509Certificate2 serverCert;
         readonly List<X509Certificate2> clients;
         readonly int? dailyLimit;
+        /// <summary>The prefix of the signature's elements in the answers.</summary>
+        public static string DsPrefix = "ds";
         readonly Dictionary<string, int> requestsPerDay = new Dictionary<string, int>();
 
         public Gateway(X509Certificate2 serverCert, List<X509Certificate2> clients, int? dailyLimit)
@@ -317,7 +320,7 @@ namespace SolriBex.StandIn
             DateTime now = DateTime.UtcNow;
             var doc = new XmlDocument { XmlResolver = null };
             doc.LoadXml("<soap:Envelope xmlns:soap=\"" + Xml.Soap + "\" xmlns:xsi=\"" + Xml.Xsi + "\" xmlns:xsd=\"" + Xml.Xsd
-                + "\" xmlns:wsse=\"" + Xml.Wsse + "\" xmlns:wsu=\"" + Xml.Wsu + "\" xmlns:ds=\"" + Xml.Ds
+                + "\" xmlns:wsse=\"" + Xml.Wsse + "\" xmlns:wsu=\"" + Xml.Wsu + "\" xmlns:" + DsPrefix + "=\"" + Xml.Ds
                 + "\" xmlns:svc=\"" + serviceNamespace + "\"><soap:Header><wsse:Security>"
                 + "<wsu:Timestamp wsu:Id=\"" + timestampId + "\"><wsu:Created>" + Xml.Instant(now) + "</wsu:Created>"
                 + "<wsu:Expires>" + Xml.Instant(now.AddMinutes(5)) + "</wsu:Expires></wsu:Timestamp></wsse:Security></soap:Header>"
@@ -379,10 +382,10 @@ namespace SolriBex.StandIn
             }
         }
 
-        /// <summary>A ds: element; parts are an optional attribute name and value first, then child elements.</summary>
+        /// <summary>A ds: element (in DsPrefix); parts are an optional attribute name and value first, then child elements.</summary>
         static XmlElement Ds(XmlDocument doc, string localName, params object[] parts)
         {
-            XmlElement element = doc.CreateElement("ds", localName, Xml.Ds);
+            XmlElement element = doc.CreateElement(DsPrefix, localName, Xml.Ds);
             int first = 0;
             if (parts.Length >= 2 && parts[0] is string name)
             {

@@ -1,12 +1,16 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Threading.Tasks;
+using System.Xml;
 using SYRIVO.Sdk.Core;
 using SYRIVO.Sdk.Messaging.InboundCapability;
+using SYRIVO.Sdk.OutboundCallFlowCapability;
 using SYRIVO.Sdk.WhiteLabelAuthenticationCapability;
 using Xunit;
 
@@ -14,35 +18,111 @@ namespace solriBex.Tests
 {
     public class SecurityTests
     {
+        /// <summary>Passes one request on to the stand-in at the port and its answer back, changed, to the SDK.</summary>
+        private static HttpListener Relay(string port, Func<string, string> change)
+        {
+            var relay = new HttpListener();
+            relay.Prefixes.Add("http://localhost:18021/");
+            relay.Start();
+            Task.Run(() =>
+            {
+                HttpListenerContext context = relay.GetContext();
+                using (var client = new WebClient())
+                {
+                    client.Encoding = Encoding.UTF8;
+                    client.Headers[HttpRequestHeader.ContentType] = context.Request.ContentType;
+                    client.Headers["SOAPAction"] = context.Request.Headers["SOAPAction"];
+                    string request = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    string answer = client.UploadString("http://localhost:" + port + context.Request.Url.AbsolutePath, request);
+                    Answer(context, change(answer));
+                }
+            });
+            return relay;
+        }
+
+        private static void Answer(HttpListenerContext context, string answer)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(answer);
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
         [Fact]
         public void AnAnswerChangedOnTheWayIsRejected()
         {
             using (var platform = StandInPlatform.Start("--port", "18022"))
-            using (var relay = new HttpListener())
+            using (Relay("18022", answer => answer.Replace("<messageId>message-", "<messageId>massage-")))
             {
-                relay.Prefixes.Add("http://localhost:18021/");
-                relay.Start();
-                Task.Run(() =>
-                {
-                    HttpListenerContext context = relay.GetContext();
-                    using (var client = new WebClient())
-                    {
-                        client.Encoding = Encoding.UTF8;
-                        client.Headers[HttpRequestHeader.ContentType] = context.Request.ContentType;
-                        client.Headers["SOAPAction"] = context.Request.Headers["SOAPAction"];
-                        string request = new StreamReader(context.Request.InputStream).ReadToEnd();
-                        string answer = client.UploadString("http://localhost:18022" + context.Request.Url.AbsolutePath, request);
-                        byte[] changed = Encoding.UTF8.GetBytes(answer.Replace("<messageId>message-", "<messageId>massage-"));
-                        context.Response.ContentType = "text/xml; charset=utf-8";
-                        context.Response.OutputStream.Write(changed, 0, changed.Length);
-                        context.Response.Close();
-                    }
-                });
-
                 var error = Assert.Throws<CryptographicException>(() => new MessagingInboundManager().SendMessage("tel:+447700900001", "hello"));
 
                 Assert.Equal("Unable to verify response message", error.Message);
                 platform.WaitFor("SMS message-1 ");
+            }
+        }
+
+        [Fact]
+        public void AnAnswerLaidOutWithWhitespaceIsRead()
+        {
+            using (StandInPlatform.Start("--port", "18022"))
+            using (Relay("18022", answer => answer.Replace("<soap:Body", "\n  <soap:Body")))
+            {
+                Assert.Equal("message-1", new MessagingInboundManager().SendMessage("tel:+447700900001", "hello").MessageId);
+            }
+        }
+
+        [Fact]
+        public void AnAnswerSignedWithAnotherPrefixIsRead()
+        {
+            using (StandInPlatform.Start("--ds-prefix", "dsig"))
+            {
+                Assert.Equal("message-1", new MessagingInboundManager().SendMessage("tel:+447700900001", "hello").MessageId);
+            }
+        }
+
+        [Fact]
+        public void AnUnsignedAnswerIsRefusedUnlessValidationIsOff()
+        {
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add("http://localhost:18021/");
+                server.Start();
+                Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Answer(server.GetContext(), "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                            + "<stopCallFlowResponse xmlns=\"http://sdk.bt.com/2007/04/OutboundCallFlow\"><status>Stopped</status></stopCallFlowResponse>"
+                            + "</soap:Body></soap:Envelope>");
+                    }
+                });
+
+                Assert.Throws<CryptographicException>(() => new OutboundCallFlowManager().StopCallFlow("flow-1"));
+                using (new AppSetting("validateResponse", "false"))
+                {
+                    Assert.Equal("Stopped", new OutboundCallFlowManager().StopCallFlow("flow-1"));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheTimestampIsWrittenInTheGregorianCalendarWhateverTheCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                var doc = new XmlDocument();
+                doc.LoadXml("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body/></soap:Envelope>");
+
+                XmlDSigSigner.SetupSoapHeaders("urn:action", "http://localhost:18021/MessagingInbound", doc, new KeyInfo());
+
+                string created = doc.GetElementsByTagName("Created", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd")[0].InnerText;
+                Assert.InRange(XmlConvert.ToDateTime(created, XmlDateTimeSerializationMode.Utc), DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

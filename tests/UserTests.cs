@@ -1,6 +1,8 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
+using System.Xml;
 using SYRIVO.Sdk.Core;
 using SYRIVO.Sdk.WhiteLabelAuthenticationCapability;
 using Xunit;
@@ -38,6 +40,24 @@ namespace solriBex.Tests
 
             Assert.Equal("alice", token.UserName);
             Assert.True(token.IsCurrent);
+        }
+
+        [Fact]
+        public void AssertionTimesWithoutMillisecondsAreRead()
+        {
+            var assertion = new XmlDocument();
+            assertion.LoadXml("<saml:Assertion xmlns:saml=\"urn:oasis:names:tc:SAML:1.0:assertion\"><saml:Conditions NotBefore=\""
+                + DateTime.UtcNow.AddHours(-1).ToString("yyyy-MM-dd'T'HH:mm:ss'Z'") + "\" NotOnOrAfter=\""
+                + DateTime.UtcNow.AddHours(1).ToString("yyyy-MM-dd'T'HH:mm:ss'Z'") + "\" /></saml:Assertion>");
+            UserToken.AssertionNode = null;
+            try
+            {
+                Assert.True(new UserToken(new XmlNode[] { assertion.DocumentElement }).IsCurrent);
+            }
+            finally
+            {
+                UserToken.AssertionNode = null;
+            }
         }
 
         [Fact]

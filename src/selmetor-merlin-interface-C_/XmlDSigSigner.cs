@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.XPath;
 using System.Security.Cryptography;
@@ -38,8 +39,8 @@ namespace SYRIVO.Sdk.Core
             XmlElement security = doc.CreateElement(Constants.WSSEPrefixName, Constants.WSSESecurityLocalName, Constants.WSSEUri);
             XmlElement timestamp = doc.CreateElement(Constants.WSUPrefixName, Constants.TimestampLocalName, Constants.WSUUri);
             DateTime now = DateTime.UtcNow;
-            timestamp.AppendChild(createElement(doc, Constants.WSUPrefixName, "Created", Constants.WSUUri, now.ToString("yyyy-MM-ddTHH:mm:ss.fffZ")));
-            timestamp.AppendChild(createElement(doc, Constants.WSUPrefixName, "Expires", Constants.WSUUri, now.AddMinutes(5).ToString("yyyy-MM-ddTHH:mm:ss.fffZ")));
+            timestamp.AppendChild(createElement(doc, Constants.WSUPrefixName, "Created", Constants.WSUUri, now.ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture)));
+            timestamp.AppendChild(createElement(doc, Constants.WSUPrefixName, "Expires", Constants.WSUUri, now.AddMinutes(5).ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture)));
             security.AppendChild(timestamp);
 
             XmlNode assertion = UserToken.AssertionNode;

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.XPath;
 using System.Collections;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Security;
@@ -87,7 +88,8 @@ namespace SYRIVO.Sdk.Core
             //get the signedinfo, which is the piece which is signed first figure out exactly what the
             //namespace declarations were for the signedinfo element need to canonicalize
             //http://msdn.microsoft.com/library/default.asp?url=/library/en-us/dncapi/html/cpconcanonicalizationtransform.asp
-            XmlNode xSigInfoNode = xDoc.GetElementsByTagName("ds:SignedInfo")[0];
+            //it is the SignedInfo of the Signature that holds this SignatureValue, whatever its prefix
+            XmlNode xSigInfoNode = ((IHasXmlNode)navXdoc).GetNode().ParentNode["SignedInfo", "http://www.w3.org/2000/09/xmldsig#"];
 
             //we have to get the namespaces actually in effect for this element, since it was choked out of its document  
             Hashtable namespacesHash = XmlDSigValidator.RetrieveNameSpaces((XmlElement)xSigInfoNode);
@@ -132,7 +134,8 @@ namespace SYRIVO.Sdk.Core
                 isValid = validateReferenceHash(CertificateHelper.ApplicationServerCert, (XmlElement)referenceNodes[i], xDoc);
             }
 
-            return isValid;
+            //a SignedInfo without references signs nothing
+            return isValid && referenceNodes.Count > 0;
         }
 
 
@@ -167,6 +170,11 @@ namespace SYRIVO.Sdk.Core
             //unique Id attribute mapped to the value we just got from the URI Attribute
             //the element retrieved will have the ID i.e. the soapBody id in this case
             XmlElement xBody = retrieveElementByAttribute(xDoc, "wsu:Id", tempId);
+            //the Id must name exactly one element, else the hash could be checked on another element than the one that is read
+            if (xBody == null || xDoc.SelectNodes("//@*[name()='wsu:Id']").Cast<XmlNode>().Count(id => id.Value == tempId) != 1)
+            {
+                return false;
+            }
 
             //canonicalize the element
             //the namespaces for the element must be inserted into the 

@@ -102,8 +102,8 @@ namespace SYRIVO.Sdk.Core {
             System.Exception result = null;
             System.Xml.XmlNode node = this.getMatchingExceptionNode(exception);
             if ((node != null)) {
-                System.Xml.XPath.XPathNavigator nav = node.CreateNavigator();
-                string innerMessage = ((string.IsNullOrEmpty(exception.Message) && (true == nav.MoveToFollowing("Message", string.Empty))) ? nav.InnerXml : exception.Message);
+                System.Xml.XPath.XPathNavigator nav = ((exception.Detail != null) ? exception.Detail.CreateNavigator() : null);
+                string innerMessage = ((string.IsNullOrEmpty(exception.Message) && (nav != null) && (true == nav.MoveToFollowing("Message", string.Empty))) ? nav.InnerXml : exception.Message);
                 result = this.createException(node, exception.Actor, innerMessage);
             }
             System.Exception shortResult = result;

@@ -1,3 +1,5 @@
+using System;
+using System.Xml;
 using SYRIVO.Sdk.Core;
 
 namespace SYRIVO.Sdk.OutboundCallFlowCapability {
@@ -23,7 +25,16 @@ namespace SYRIVO.Sdk.OutboundCallFlowCapability {
         public string GetCallFlowInformation(string callId) {
             ParameterValidation.Validate("callId", callId);
 
-            return outboundCallFlowService.getCallFlowInformation(callId).ToString();
+            return InformationText(outboundCallFlowService.getCallFlowInformation(callId));
+        }
+
+        // The information arrives untyped: as the nodes of its element, or as a value where the answer gives its type.
+        internal static string InformationText(object callFlowInfo) {
+            XmlNode[] nodes = callFlowInfo as XmlNode[];
+            if (nodes == null) {
+                return Convert.ToString(callFlowInfo);
+            }
+            return string.Concat(Array.ConvertAll(nodes, node => node is XmlElement ? node.OuterXml : node.Value));
         }
     }
 }

@@ -2,6 +2,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 {
 	using System.Collections.ObjectModel;
 	using SYRIVO.Sdk.Core;
+	using SYRIVO.Sdk.OutboundCallFlowCapability;
 
 	/// <summary>
 	/// Provides a management agent for creating and querying inbound call flow mappings
@@ -107,7 +108,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 
 			Collection<string> destUrisCollection = destUris;
 			Collection<string> callFlowIdsCollection = callFlowIds;
-			string returnedResult = this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins).ToString();
+			string returnedResult = OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins));
 			return returnedResult;
 
 		}
@@ -128,7 +129,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 
 			Collection<string> destUrisCollection = destUris;
 			Collection<string> callFlowIdsCollection = new Collection<string>();
-			string returnedResult = this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins).ToString();
+			string returnedResult = OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins));
 			return returnedResult;
 
 		}
@@ -149,7 +150,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 
 			Collection<string> destUrisCollection = new Collection<string>();
 			Collection<string> callFlowIdsCollection = callFlowIds;
-			string returnedResult = this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins).ToString();
+			string returnedResult = OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins));
 			return returnedResult;
 
 		}

@@ -8,7 +8,7 @@ namespace SYRIVO.Sdk.Core
 		{
 			if (parameterToCheck.IndexOf(" ") >= 0)
 			{
-			    throw new ArgumentNullException(parameterName, Messages.CannotContainSpaces);
+			    throw new ArgumentException(Messages.CannotContainSpaces, parameterName);
 			}
 		}
 

@@ -133,7 +133,7 @@ namespace SYRIVO.Sdk.Core
 
 	    private static DateTime ExtractDateTime(string searchString)
 	    {
-	        var patt = new Regex(@"(\d\d\d\d)-(\d\d)-(\d\d)T(\d\d):(\d\d):(\d\d).\d\d\dZ");
+	        var patt = new Regex(@"(\d\d\d\d)-(\d\d)-(\d\d)T(\d\d):(\d\d):(\d\d)(?:\.\d+)?Z");
 	        var match = patt.Match(searchString);
 
 	        var groups = match.Groups;

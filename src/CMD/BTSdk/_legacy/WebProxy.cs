@@ -108,18 +108,18 @@ namespace SYRIVO.Sdk.Core
         private void log(string logMessage, SoapMessageStage stage)
         {
             if ((stage == SoapMessageStage.BeforeDeserialize || stage == SoapMessageStage.AfterDeserialize)
-                && !String.IsNullOrEmpty(logOut))
+                && !String.IsNullOrEmpty(logIn))
             {
                 //Response Input pipeline:
                 if (!String.IsNullOrEmpty(logIn))
-                    File.WriteAllText(logIn, logMessage + "\n");
+                    File.AppendAllText(logIn, logMessage + "\n");
             }
             else if ((stage == SoapMessageStage.BeforeSerialize || stage == SoapMessageStage.AfterSerialize)
-                && !String.IsNullOrEmpty(logIn))
+                && !String.IsNullOrEmpty(logOut))
             {
                 //Request output pipeline:
                 if (!String.IsNullOrEmpty(logOut))
-                    File.WriteAllText(logOut, logMessage + "\n");
+                    File.AppendAllText(logOut, logMessage + "\n");
             }
         }
 
@@ -220,12 +220,15 @@ namespace SYRIVO.Sdk.Core
                             {
                                 throw createSoapExceptionForSoapFault(doc.GetElementsByTagName("soap:Fault")[0]);
                             }
+                            if (!validateResponse(soapMessage))
+                                throw new CryptographicException("Unable to verify response message");
                         }
 
                         xNavRespose = null;
 
                         // Update the original stream
                         newStream.Position = 0; //reset to begining
+                        newStream.SetLength(0);
                         StreamWriter writer1 = new StreamWriter(newStream);
                         writer1.Write(doc.InnerXml);
                         writer1.Flush();
@@ -308,7 +311,7 @@ namespace SYRIVO.Sdk.Core
 
         private Boolean validateResponse(string response)
         {
-            bool verify = false;
+            bool verify = checkResponse == "false";
 
             if (checkResponse != "false")
             {

@@ -10,11 +10,11 @@ namespace solriBex
        public string serverCertFile { get; set; }
        public string certPassword { get; set; }
 
-       public Config(string certificateType, string pfxFile, string certFile, string pfxFilePassword)
+       public Config(string environment, string pfxFile, string serverCertFile, string pfxFilePassword)
        {
-           this.Web21c_Environment = certificateType;
+           this.Web21c_Environment = environment;
            this.certFile = pfxFile;
-           this.serverCertFile = certFile;
+           this.serverCertFile = serverCertFile;
            this.certPassword = pfxFilePassword;
        }
 

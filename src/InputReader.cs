@@ -72,7 +72,7 @@ namespace solriBex
                     case "in":
                     case "inboundsms":
                         {
-                            inboundSMSHelper();
+                            inboundSMSNoParameters();
                             break;
                         }
 
@@ -291,7 +291,7 @@ namespace solriBex
             }
         }
 
-       private void inboundSMSHelper()
+       private void inboundSMSNoParameters()
        {
           Interaction.output(Resources.prompt_for_inbound_sms_keyword);
           String keyword = Interaction.input();
@@ -406,7 +406,7 @@ namespace solriBex
         private void smsWithNoParameters()
         {
             Interaction.output(Resources.prompt_for_destination_number);
-            String Destination = Interaction.input();
+            String destination = Interaction.input();
 
             Interaction.output(Resources.prompt_for_sms_message_content);
             String message = Interaction.input();
@@ -414,7 +414,7 @@ namespace solriBex
             Interaction.output(Resources.prompt_for_sender_name);
             String sender = Interaction.input();
 
-            string[] vals = { "sms", Destination, message, sender };
+            string[] vals = { "sms", destination, message, sender };
 
             sendSMS(vals);
         }

@@ -6,12 +6,12 @@ namespace solriBex
 {
     class Phone
     {
-        private SYRIVO.Sdk.Core.UserToken sessionID;
+        private SYRIVO.Sdk.Core.UserToken userToken;
 
-        protected SYRIVO.Sdk.Core.UserToken SessionID
+        protected SYRIVO.Sdk.Core.UserToken UserToken
         {
-            get { return sessionID; }
-            set { sessionID = value; }
+            get { return userToken; }
+            set { userToken = value; }
         }
 
         private string userID;
@@ -23,7 +23,7 @@ namespace solriBex
 
             try
             {
-                this.SessionID = auth.Login(uid, password);
+                this.UserToken = auth.Login(uid, password);
                 this.userID = uid;
                 return true;
             }
@@ -68,19 +68,19 @@ namespace solriBex
 
         public bool hasSession()
         {
-            return !this.SessionID.Equals(Guid.Empty);
+            return !this.UserToken.Equals(Guid.Empty);
         }
 
         public bool voiceCall(string caller, string callee)
         {
             
-            SYRIVO.Sdk.Session.ThirdPartyCallCapability.SessionThirdPartyCallManager call =
+            SYRIVO.Sdk.Session.ThirdPartyCallCapability.SessionThirdPartyCallManager callManager =
                 new SYRIVO.Sdk.Session.ThirdPartyCallCapability.SessionThirdPartyCallManager();
             try
             {
                 if (this.isValidTelNumber(ref caller) && this.isValidTelNumber(ref callee))
                 {
-                    call.MakeCall(caller, callee);
+                    callManager.MakeCall(caller, callee);
                     return true;
                 }
                 else
@@ -103,14 +103,14 @@ namespace solriBex
                      new SYRIVO.Sdk.Session.ConferencingCapability.SessionConferencingManager();
 
 
-                SYRIVO.Sdk.Session.ConferencingCapability.ConferenceCall con =
+                SYRIVO.Sdk.Session.ConferencingCapability.ConferenceCall conference =
                    conferenceManager.CreateConference();
 
 
                 // Voice calls
                 foreach (string phone in phones)
                 {
-                    con.InviteParticipant(phone);
+                    conference.InviteParticipant(phone);
                 }
 
                 return true;
@@ -122,16 +122,16 @@ namespace solriBex
             }
         }
 
-        public virtual bool sendTextMessage(string Destination, string message, string sender)
+        public virtual bool sendTextMessage(string destination, string message, string sender)
         {
-            SYRIVO.Sdk.Messaging.OneWayCapability.MessagingOneWayManager msg =
+            SYRIVO.Sdk.Messaging.OneWayCapability.MessagingOneWayManager messagingManager =
                 new SYRIVO.Sdk.Messaging.OneWayCapability.MessagingOneWayManager();
 
             try
             {
-                if (this.isValidTelNumber(ref Destination))
+                if (this.isValidTelNumber(ref destination))
                 {
-                    msg.SendMessage(Destination, sender, message);
+                    messagingManager.SendMessage(destination, sender, message);
                     return true;
                 }
                 else
@@ -150,16 +150,16 @@ namespace solriBex
         {
             try
             {
-                SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager msg =
+                SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager inboundManager =
                     new SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager();
 
                 if (!string.IsNullOrEmpty(keyword))
                 {
-                    return msg.GetReceivedMessages(keyword);
+                    return inboundManager.GetReceivedMessages(keyword);
                 }
                 else
                 {
-                    return msg.GetReceivedMessages();
+                    return inboundManager.GetReceivedMessages();
                 }
             }
             catch (Exception ex)
@@ -173,22 +173,22 @@ namespace solriBex
         {
             try
             {
-                SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager msg =
+                SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager inboundManager =
                     new SYRIVO.Sdk.Messaging.InboundCapability.MessagingInboundManager();
 
                 System.Collections.ObjectModel.Collection<SYRIVO.Sdk.Messaging.InboundCapability.Message> smsInboundMessages;
 
                 if (!string.IsNullOrEmpty(keyword))
                 {
-                    smsInboundMessages = msg.GetReceivedMessages(keyword);
+                    smsInboundMessages = inboundManager.GetReceivedMessages(keyword);
                 }
                 else
                 {
-                    smsInboundMessages = msg.GetReceivedMessages();
+                    smsInboundMessages = inboundManager.GetReceivedMessages();
                 }
                 foreach (SYRIVO.Sdk.Messaging.InboundCapability.Message message in smsInboundMessages)
                 {
-                    msg.ClearReceivedMessages(message.MessageId);
+                    inboundManager.ClearReceivedMessages(message.MessageId);
                 }
                 return true;
             }
@@ -212,7 +212,7 @@ namespace solriBex
 
             val = this.removePhoneProtocol(val);
             // Voice api may not use prtocol
-            val = this.removeTrailingzeros(val);
+            val = this.removeLeadingZeros(val);
             regex = Resources.regex_for_valid_phone_no_protocol;
             if (System.Text.RegularExpressions.Regex.Match(val, regex).Success)
             {
@@ -222,12 +222,12 @@ namespace solriBex
             return false;
         }
 
-        private string removeTrailingzeros(string number)
+        private string removeLeadingZeros(string number)
         {
             if (number.StartsWith("0"))
             {
                 number = number.Remove(0, 1);
-                number = this.removeTrailingzeros(number);
+                number = this.removeLeadingZeros(number);
                 return number;
             }
             return number;

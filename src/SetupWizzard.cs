@@ -64,7 +64,7 @@ namespace solriBex
             }
 
             wizzardPasswordStep(ref iSetupConfig);
-            loadConfigValues(iSetupConfig);
+            saveConfigValues(iSetupConfig);
 
             Interaction.output(Resources.setup_finished_ok);
             return true;
@@ -154,7 +154,7 @@ namespace solriBex
             return true;
         }
 
-        private static bool createPfxCertificate(string pfxType)
+        private static bool createPfxCertificate(string environment)
         {
             if (isJavaInstalled())
             {
@@ -274,7 +274,7 @@ namespace solriBex
             sdkConfig.certPassword = Interaction.input();
         }
 
-        private static void loadConfigValues(Config sdkConfig)
+        private static void saveConfigValues(Config sdkConfig)
         {
             Configuration configuration =
              ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);

@@ -66,14 +66,14 @@ namespace SYRIVO.Sdk.Core {
             }
             string xpath = ((("/endpoints/endpoint[@name=\'" + name + "\' and @environment=\'" + environment + "\']") + "/@policy"));
             XmlNode serviceNode = doc.SelectSingleNode(xpath);
-            string serviceEndpoint;
+            string servicePolicy;
             if ((serviceNode != null)) {
-                serviceEndpoint = serviceNode.Value;
+                servicePolicy = serviceNode.Value;
             }
             else {
                 throw new ArgumentException(("Could not find policy for name: " + name + " and environment: " + environment));
             }
-            return serviceEndpoint;
+            return servicePolicy;
         }
 
         private static string deriveConfigurationKeyString(string key) {
@@ -86,17 +86,17 @@ namespace SYRIVO.Sdk.Core {
         }
 
         private static bool deriveConfigurationKeyBoolean(string key) {
-            string s_value = Configuration.deriveConfigurationKeyString(key);
-            bool b_value = false;
-            if ((s_value != null)) {
+            string settingValue = Configuration.deriveConfigurationKeyString(key);
+            bool value = false;
+            if ((settingValue != null)) {
                 try {
-                    b_value = bool.Parse(s_value);
+                    value = bool.Parse(settingValue);
                 }
                 catch (FormatException) {
                     throw new ArgumentException((SYRIVO.Sdk.Core.Messages.BtSdkConfigProductionElement + " should be true or false"));
                 }
             }
-            bool result = b_value;
+            bool result = value;
             return result;
         }
     }

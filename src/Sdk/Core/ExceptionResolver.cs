@@ -86,14 +86,14 @@ namespace SYRIVO.Sdk.Core {
                     this.FaultCodeList = doc.GetElementsByTagName(SYRIVO.Sdk.Core.CapabilityExceptionResolver.FaultCode);
                     this.lastSuccessfulFaultCodesRefresh = System.DateTime.Today;
                 }
-                catch (InvalidOperationException ex1) {
-                    Logger.LogMessage(ex1.Message, LogLevel.Error);
+                catch (InvalidOperationException ex) {
+                    Logger.LogMessage(ex.Message, LogLevel.Error);
                 }
-                catch (IOException ex2) {
-                    Logger.LogMessage(ex2.Message, LogLevel.Error);
+                catch (IOException ex) {
+                    Logger.LogMessage(ex.Message, LogLevel.Error);
                 }
-                catch (ArgumentException ex3) {
-                    Logger.LogMessage(ex3.Message, LogLevel.Error);
+                catch (ArgumentException ex) {
+                    Logger.LogMessage(ex.Message, LogLevel.Error);
                 }
             }
         }
@@ -153,11 +153,11 @@ namespace SYRIVO.Sdk.Core {
             }
             System.Exception matchedException = null;
             System.Collections.Generic.List<System.Reflection.Assembly> assemblies = new System.Collections.Generic.List<System.Reflection.Assembly>();
-            System.Reflection.Assembly systemAssemblyMscorlib = System.Reflection.Assembly.Load("System, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089");
+            System.Reflection.Assembly systemAssembly = System.Reflection.Assembly.Load("System, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089");
             assemblies.Add(System.Reflection.Assembly.GetExecutingAssembly());
             System.Type.GetType("System.Security.Authentication.InvalidCredentialException");
             assemblies.Add(System.Reflection.Assembly.GetAssembly(System.Type.GetType("System.ArgumentException")));
-            assemblies.Add(systemAssemblyMscorlib);
+            assemblies.Add(systemAssembly);
             System.Type type = null;
             System.AppDomain currentDomain = System.AppDomain.CurrentDomain;
             System.Reflection.Assembly[] assemblyArray = currentDomain.GetAssemblies();

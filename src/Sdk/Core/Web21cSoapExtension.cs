@@ -200,16 +200,16 @@ namespace SYRIVO.Sdk.Core
                         doc.XmlResolver = null;
                         doc.LoadXml(soapMessage);
 
-                        XPathNavigator xNavRespose = doc.CreateNavigator();
-                        xNavRespose.MoveToFollowing("Security", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd");
+                        XPathNavigator xNavResponse = doc.CreateNavigator();
+                        xNavResponse.MoveToFollowing("Security", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd");
                         
-                        if (xNavRespose.MoveToAttribute("mustUnderstand", "http://schemas.xmlsoap.org/soap/envelope/"))
+                        if (xNavResponse.MoveToAttribute("mustUnderstand", "http://schemas.xmlsoap.org/soap/envelope/"))
                         {
-                            xNavRespose.InnerXml = "0";
+                            xNavResponse.InnerXml = "0";
                         }
-                        xNavRespose.MoveToRoot();
+                        xNavResponse.MoveToRoot();
                         
-                        if (xNavRespose.MoveToFollowing("SignedInfo", "http://www.w3.org/2000/09/xmldsig#"))
+                        if (xNavResponse.MoveToFollowing("SignedInfo", "http://www.w3.org/2000/09/xmldsig#"))
                         {
                             if (!validateResponse(soapMessage))
                                 throw new CryptographicException("Unable to verify response message");
@@ -224,14 +224,14 @@ namespace SYRIVO.Sdk.Core
                                 throw new CryptographicException("Unable to verify response message");
                         }
 
-                        xNavRespose = null;
+                        xNavResponse = null;
 
                         // Update the original stream
                         newStream.Position = 0; //reset to begining
                         newStream.SetLength(0);
-                        StreamWriter writer1 = new StreamWriter(newStream);
-                        writer1.Write(doc.InnerXml);
-                        writer1.Flush();
+                        StreamWriter responseWriter = new StreamWriter(newStream);
+                        responseWriter.Write(doc.InnerXml);
+                        responseWriter.Flush();
                         newStream.Position = 0;
                         break;
                     case SoapMessageStage.AfterDeserialize:

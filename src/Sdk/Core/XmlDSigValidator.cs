@@ -185,9 +185,9 @@ namespace SYRIVO.Sdk.Core
 
             Stream XMLStream = canonicalizeNode(xBody);
             navNode.MoveToFollowing("DigestMethod", "http://www.w3.org/2000/09/xmldsig#");
-            HashAlgorithm SHA1 = (HashAlgorithm)CryptoConfig.CreateFromName(
+            HashAlgorithm hashAlgorithm = (HashAlgorithm)CryptoConfig.CreateFromName(
                 navNode.GetAttribute("Algorithm", ""));
-            byte[] sigOut = SHA1.ComputeHash(XMLStream);
+            byte[] sigOut = hashAlgorithm.ComputeHash(XMLStream);
             navNode.MoveToFollowing("DigestValue", "http://www.w3.org/2000/09/xmldsig#");
             isValid = areArraysEqual(sigOut,
                 Convert.FromBase64String(navNode.InnerXml));

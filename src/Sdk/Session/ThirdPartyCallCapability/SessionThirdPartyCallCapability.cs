@@ -327,8 +327,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public CallInformation GetCallInformation(string callId) {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("callId", callId);
-			CallInformation theResult = sessionThirdPartyCallService.getCallInformation(callId);
-			return theResult;
+			return sessionThirdPartyCallService.getCallInformation(callId);
 		}
 
 		/// <remarks/>
@@ -337,15 +336,15 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("calledParty", calledParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("announcementType", announcementType);
 			SYRIVO.Sdk.Core.ParameterValidation.CheckNotNull("eventUrl", eventUrl);
-			string make_call = sessionThirdPartyCallService.makeCall(callingParty, calledParty, dialTimeoutSec, announcementType, eventUrl);
-			ThirdPartyCall theResult = new ThirdPartyCall();
-			theResult.CallingParty = callingParty;
-			theResult.CalledParty = calledParty;
-			theResult.DialTimeoutSec = dialTimeoutSec;
-			theResult.AnnouncementType = announcementType;
-			theResult.EventUrl = eventUrl;
-			theResult.CallId = make_call;
-			return theResult;
+			string callId = sessionThirdPartyCallService.makeCall(callingParty, calledParty, dialTimeoutSec, announcementType, eventUrl);
+			ThirdPartyCall call = new ThirdPartyCall();
+			call.CallingParty = callingParty;
+			call.CalledParty = calledParty;
+			call.DialTimeoutSec = dialTimeoutSec;
+			call.AnnouncementType = announcementType;
+			call.EventUrl = eventUrl;
+			call.CallId = callId;
+			return call;
 		}
 
 
@@ -354,14 +353,14 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("callingParty", callingParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("calledParty", calledParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("announcementType", announcementType);
-			string make_call = sessionThirdPartyCallService.makeCall(callingParty, calledParty, dialTimeoutSec, announcementType, "");
-			ThirdPartyCall theResult = new ThirdPartyCall();
-			theResult.CallingParty = callingParty;
-			theResult.CalledParty = calledParty;
-			theResult.DialTimeoutSec = dialTimeoutSec;
-			theResult.AnnouncementType = announcementType;
-			theResult.CallId = make_call;
-			return theResult;
+			string callId = sessionThirdPartyCallService.makeCall(callingParty, calledParty, dialTimeoutSec, announcementType, "");
+			ThirdPartyCall call = new ThirdPartyCall();
+			call.CallingParty = callingParty;
+			call.CalledParty = calledParty;
+			call.DialTimeoutSec = dialTimeoutSec;
+			call.AnnouncementType = announcementType;
+			call.CallId = callId;
+			return call;
 		}
 
 		/// <remarks/>
@@ -370,14 +369,14 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("calledParty", calledParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("announcementType", announcementType);
 			SYRIVO.Sdk.Core.ParameterValidation.CheckNotNull("eventUrl", eventUrl);
-			string make_call = sessionThirdPartyCallService.makeCall(callingParty, calledParty, 0, announcementType, eventUrl);
-			ThirdPartyCall theResult = new ThirdPartyCall();
-			theResult.CallingParty = callingParty;
-			theResult.CalledParty = calledParty;
-			theResult.AnnouncementType = announcementType;
-			theResult.EventUrl = eventUrl;
-			theResult.CallId = make_call;
-			return theResult;
+			string callId = sessionThirdPartyCallService.makeCall(callingParty, calledParty, 0, announcementType, eventUrl);
+			ThirdPartyCall call = new ThirdPartyCall();
+			call.CallingParty = callingParty;
+			call.CalledParty = calledParty;
+			call.AnnouncementType = announcementType;
+			call.EventUrl = eventUrl;
+			call.CallId = callId;
+			return call;
 		}
 
 		/// <remarks/> 
@@ -385,25 +384,25 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("callingParty", callingParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("calledParty", calledParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("announcementType", announcementType);
-			string make_call = sessionThirdPartyCallService.makeCall(callingParty, calledParty, 0, announcementType, "");
-			ThirdPartyCall theResult = new ThirdPartyCall();
-			theResult.CallingParty = callingParty;
-			theResult.CalledParty = calledParty;
-			theResult.AnnouncementType = announcementType;
-			theResult.CallId = make_call;
-			return theResult;
+			string callId = sessionThirdPartyCallService.makeCall(callingParty, calledParty, 0, announcementType, "");
+			ThirdPartyCall call = new ThirdPartyCall();
+			call.CallingParty = callingParty;
+			call.CalledParty = calledParty;
+			call.AnnouncementType = announcementType;
+			call.CallId = callId;
+			return call;
 		}
 
 		/// <remarks/>
 		public ThirdPartyCall MakeCall(string callingParty, string calledParty) {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("callingParty", callingParty);
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("calledParty", calledParty);
-			string make_call = sessionThirdPartyCallService.makeCall(callingParty, calledParty, 0, 0, "");
-			ThirdPartyCall theResult = new ThirdPartyCall();
-			theResult.CallingParty = callingParty;
-			theResult.CalledParty = calledParty;
-			theResult.CallId = make_call;
-			return theResult;
+			string callId = sessionThirdPartyCallService.makeCall(callingParty, calledParty, 0, 0, "");
+			ThirdPartyCall call = new ThirdPartyCall();
+			call.CallingParty = callingParty;
+			call.CalledParty = calledParty;
+			call.CallId = callId;
+			return call;
 		}
 	}
 

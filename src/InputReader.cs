@@ -271,8 +271,7 @@ namespace solriBex
         {
             if(args.Length == 2)
             {
-                  System.Collections.ObjectModel.Collection<SYRIVO.Sdk.Messaging.InboundCapability.Message> smsInboundMessages = null;
-                  smsInboundMessages = this.phone.readInboundSMS(args[1]);
+                  System.Collections.ObjectModel.Collection<SYRIVO.Sdk.Messaging.InboundCapability.Message> smsInboundMessages = this.phone.readInboundSMS(args[1]);
                   if (smsInboundMessages.Count == 0)
                   {
                      Interaction.output(Resources.no_sms_messages_on_server);
@@ -383,8 +382,7 @@ namespace solriBex
 
                 if (args.Length == 3)
                 {
-                    string[] arg = { args[0], args[1], args[2], Resources.default_sms_sender_name_if_non_provided };
-                    args = arg;
+                    args = new string[] { args[0], args[1], args[2], Resources.default_sms_sender_name_if_non_provided };
                 }
 
                 bool result = this.phone.sendTextMessage(args[1], args[2], args[3]);

@@ -15,8 +15,7 @@ namespace SYRIVO.Sdk.Core {
                 if ((serverCert == null)) {
                     serverCert = CertificateHelper.DeriveAndRetrieveCertFromAppConfigSettings(true);
                 }
-                System.Security.Cryptography.X509Certificates.X509Certificate2 result = serverCert;
-                return result;
+                return serverCert;
             }
         }
 
@@ -25,8 +24,7 @@ namespace SYRIVO.Sdk.Core {
                 if ((clientCert == null)) {
                     clientCert = CertificateHelper.DeriveAndRetrieveCertFromAppConfigSettings(false);
                 }
-                System.Security.Cryptography.X509Certificates.X509Certificate2 result = clientCert;
-                return result;
+                return clientCert;
             }
         }
 
@@ -47,8 +45,7 @@ namespace SYRIVO.Sdk.Core {
             else {
                 cert = CertificateHelper.GetCertificateFromCertStore(ConfigurationManager.AppSettings.Get("certificateStore"), certThumbprint, certificateStoreName);
             }
-            System.Security.Cryptography.X509Certificates.X509Certificate2 result = cert;
-            return result;
+            return cert;
         }
 
         public static System.Security.Cryptography.X509Certificates.X509Certificate2 GetCertificateFromCertStore(string store, string certThumbprint, System.Security.Cryptography.X509Certificates.StoreName storeName) {
@@ -82,8 +79,7 @@ namespace SYRIVO.Sdk.Core {
             catch (CryptographicException ex) {
                 throw new System.Security.Cryptography.CryptographicException("Supplied password is incorrect, check your application settings", ex);
             }
-            System.Security.Cryptography.X509Certificates.X509Certificate2 result = cert;
-            return result;
+            return cert;
         }
     }
 }

@@ -29,14 +29,12 @@ namespace SYRIVO.Sdk.Core {
             else {
                 throw new ArgumentException(SYRIVO.Sdk.Core.Messages.BtSdkEnvironmentConfigSettingInvalid);
             }
-            string result = environment;
-            return result;
+            return environment;
         }
 
         private static string getEndpoint(string name, string environment) {
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.Load(System.Reflection.Assembly.GetCallingAssembly().GetManifestResourceStream("SYRIVO.Sdk.Core.endpoints.xml"));
-            System.Xml.XPath.XPathNavigator navigator = doc.CreateNavigator();
             if ((environment == null)) {
                 environment = SYRIVO.Sdk.Core.Messages.Sandbox;
             }
@@ -60,7 +58,6 @@ namespace SYRIVO.Sdk.Core {
         private static string getPolicy(string name, string environment) {
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.Load(System.Reflection.Assembly.GetCallingAssembly().GetManifestResourceStream("SYRIVO.Sdk.Core.endpoints.xml"));
-            System.Xml.XPath.XPathNavigator navigator = doc.CreateNavigator();
             if ((environment == null)) {
                 environment = SYRIVO.Sdk.Core.Messages.Sandbox;
             }
@@ -96,8 +93,7 @@ namespace SYRIVO.Sdk.Core {
                     throw new ArgumentException((SYRIVO.Sdk.Core.Messages.BtSdkConfigProductionElement + " should be true or false"));
                 }
             }
-            bool result = value;
-            return result;
+            return value;
         }
     }
 }

@@ -26,8 +26,7 @@ namespace SYRIVO.Sdk.Core {
                 if ((ExceptionResolver.instance == null)) {
                     ExceptionResolver.instance = new SYRIVO.Sdk.Core.ExceptionResolver();
                 }
-                SYRIVO.Sdk.Core.ExceptionResolver result = ExceptionResolver.instance;
-                return result;
+                return ExceptionResolver.instance;
             }
         }
 
@@ -47,14 +46,12 @@ namespace SYRIVO.Sdk.Core {
                     result = this.loadExceptionType(SYRIVO.Sdk.Core.CapabilityExceptionResolver.ServiceException, SYRIVO.Sdk.Core.CapabilityExceptionResolver.FaultActorErrorMessage);
                 }
             }
-            System.Exception finalResult = result;
-            return finalResult;
+            return result;
         }
 
         protected System.Xml.XmlNodeList FaultCodeList {
             get {
-                System.Xml.XmlNodeList result = this.faultCodeList;
-                return result;
+                return this.faultCodeList;
             }
             set {
                 this.faultCodeList = value;
@@ -106,8 +103,7 @@ namespace SYRIVO.Sdk.Core {
                 string innerMessage = ((string.IsNullOrEmpty(exception.Message) && (nav != null) && (true == nav.MoveToFollowing("Message", string.Empty))) ? nav.InnerXml : exception.Message);
                 result = this.createException(node, exception.Actor, innerMessage);
             }
-            System.Exception shortResult = result;
-            return shortResult;
+            return result;
         }
 
         private System.Xml.XmlNode getMatchingExceptionNode(System.Web.Services.Protocols.SoapException soapEx) {
@@ -128,8 +124,7 @@ namespace SYRIVO.Sdk.Core {
                     disposable.Dispose();
                 }
             }
-            System.Xml.XmlNode shortResult = result;
-            return shortResult;
+            return result;
         }
 
         private System.Exception createException(System.Xml.XmlNode node, string faultActor, string innerMessage) {
@@ -143,8 +138,7 @@ namespace SYRIVO.Sdk.Core {
             if ((string.IsNullOrEmpty(exceptionType) == false)) {
                 result = this.loadExceptionType(exceptionType, message);
             }
-            System.Exception shortResult = result;
-            return shortResult;
+            return result;
         }
 
         private System.Exception loadExceptionType(string exceptionType, string message) {
@@ -177,8 +171,7 @@ namespace SYRIVO.Sdk.Core {
                     }
                 }
             }
-            System.Exception result = matchedException;
-            return result;
+            return matchedException;
         }
     }
 }

@@ -83,7 +83,7 @@ namespace SYRIVO.Sdk.Core
 
         public static void ValidateCollectionAndElements(string parameterName, System.Collections.ObjectModel.Collection<string> parameterToCheck)
 		{
-			Validate(parameterName, (System.Collections.IList)parameterToCheck);
+			Validate(parameterName, parameterToCheck);
 			ValidateElements(parameterName, parameterToCheck);
 		}
 	}

@@ -18,8 +18,7 @@ namespace SYRIVO.Sdk.Core
 	    {
 	        get
 	        {
-	            var retVal = extractUserName();
-	            return retVal;
+	            return extractUserName();
 	        }
 	    }
 
@@ -30,8 +29,6 @@ namespace SYRIVO.Sdk.Core
 	            var retVal = false;
 	            if (AssertionNode != null)
 	            {
-	                var start = DateTime.Now;
-	                var end = DateTime.Now;
 	                var now = DateTime.Now;
 
 	                var offset = TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now);
@@ -40,8 +37,8 @@ namespace SYRIVO.Sdk.Core
 	                var nav = AssertionNode.CreateNavigator();
 
 	                nav.MoveToFollowing("Conditions", "urn:oasis:names:tc:SAML:1.0:assertion");
-	                start = ExtractDateTime(nav.GetAttribute("NotBefore", ""));
-	                end = ExtractDateTime(nav.GetAttribute("NotOnOrAfter", ""));
+	                var start = ExtractDateTime(nav.GetAttribute("NotBefore", ""));
+	                var end = ExtractDateTime(nav.GetAttribute("NotOnOrAfter", ""));
 
 	                retVal = (now >= start && now < end);
 	            }
@@ -54,9 +51,7 @@ namespace SYRIVO.Sdk.Core
 	    {
 	        get
 	        {
-	            var retVal = false;
-
-	            return retVal;
+	            return false;
 	        }
 	    }
 
@@ -64,9 +59,7 @@ namespace SYRIVO.Sdk.Core
 	    {
 	        get
 	        {
-	            var retVal = false;
-
-	            return retVal;
+	            return false;
 	        }
 	    }
 
@@ -106,9 +99,6 @@ namespace SYRIVO.Sdk.Core
             const String nameIdentifier = "NameIdentifier";
             
             currentUser = string.Empty;
-
-            // Get the "<Assertion>" nodes.
-            var childNodes = AssertionNode.ChildNodes;
 
             // Get the "<AuthenticationStatement>" node.
             var navigator = AssertionNode.CreateNavigator();
@@ -151,15 +141,12 @@ namespace SYRIVO.Sdk.Core
 
 	    public bool Equals(UserToken token)
 	    {
-	        var retVal = token != null && token.Id == Id;
-	        return retVal;
+	        return token != null && token.Id == Id;
 	    }
 
 	    public int GetHashCode()
 	    {
-	        var retVal = 0;
-
-	        return retVal;
+	        return 0;
 	    }
 	}
 }

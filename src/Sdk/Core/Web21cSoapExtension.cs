@@ -171,8 +171,6 @@ namespace SYRIVO.Sdk.Core
 
                         soapMessage = XmlDSigSigner.ComputeAndAddSignature(doc, cert, signedXml, nav);
 
-                        nav = null;
-
                         log(soapMessage, message.Stage);
 
                         // Update the original stream
@@ -193,7 +191,6 @@ namespace SYRIVO.Sdk.Core
                         newStream.Position = 0;
 
                         soapMessage = new StreamReader(newStream).ReadToEnd();
-                        string rawMessage = new StreamReader(newStream).ReadToEnd();
                         log(soapMessage, message.Stage);
 
                         doc = new XmlDocument();
@@ -223,8 +220,6 @@ namespace SYRIVO.Sdk.Core
                             if (!validateResponse(soapMessage))
                                 throw new CryptographicException("Unable to verify response message");
                         }
-
-                        xNavResponse = null;
 
                         // Update the original stream
                         newStream.Position = 0; //reset to begining
@@ -333,16 +328,12 @@ namespace SYRIVO.Sdk.Core
 
         public override object GetInitializer(Type serviceType)
         {
-            object retVal = null;
-
-            return retVal;
+            return null;
         }
 
         public override object GetInitializer(LogicalMethodInfo methodInfo, SoapExtensionAttribute attribute)
         {
-            object retVal = null;
-
-            return retVal;
+            return null;
         }
 
         public override void Initialize(object initializer)

@@ -149,8 +149,6 @@ namespace SYRIVO.Sdk.Core
         /// <returns></returns>
         public static bool validateReferenceHash(X509Certificate2 cert, XmlElement xEle, XmlDocument xDoc)
         {
-            bool isValid = false;
-
             ParameterValidation.Validate("cert", cert);
             ParameterValidation.Validate("xEle", xEle);
             ParameterValidation.Validate("xDoc", xDoc);
@@ -189,9 +187,8 @@ namespace SYRIVO.Sdk.Core
                 navNode.GetAttribute("Algorithm", ""));
             byte[] sigOut = hashAlgorithm.ComputeHash(XMLStream);
             navNode.MoveToFollowing("DigestValue", "http://www.w3.org/2000/09/xmldsig#");
-            isValid = areArraysEqual(sigOut,
+            return areArraysEqual(sigOut,
                 Convert.FromBase64String(navNode.InnerXml));
-            return isValid;
         }
         /// <summary>
         /// This function recurses through the Document retrieving the first node that matches
@@ -250,8 +247,7 @@ namespace SYRIVO.Sdk.Core
             returnVal.Position = 0;
             XmlDsigC14NTransform c = new XmlDsigC14NTransform();
             c.LoadInput(returnVal);
-            Stream xmlCanon = (Stream)c.GetOutput();
-            return xmlCanon;
+            return (Stream)c.GetOutput();
         }
         /// <summary>
         /// This function crudely removes whitespace, CR, and LF for the purposes of discrepancies
@@ -261,9 +257,7 @@ namespace SYRIVO.Sdk.Core
         /// <returns></returns>
         public static string discardWhiteSpaces(string input)
         {
-            string returnVal = Regex.Replace(input, @"\s", "");
-
-            return returnVal;
+            return Regex.Replace(input, @"\s", "");
         }
 
         /// <summary>

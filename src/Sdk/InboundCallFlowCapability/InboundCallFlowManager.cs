@@ -46,10 +46,9 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 			ParameterValidation.Validate("destinationUri", destinationUri);
 			ParameterValidation.Validate("name", name);
 
-			string returnedResult = this.inboundCallFlowService.addInboundCallMapping(
+			return this.inboundCallFlowService.addInboundCallMapping(
 				destinationUri, 
 				name);
-			return returnedResult;
 
 		}
 
@@ -61,8 +60,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 		/// </returns>
 		public Collection<InboundCallMapping> ListInboundCallMappings()
 		{
-			Collection<InboundCallMapping> returnedResult = this.inboundCallFlowService.listInboundCallMappings();
-			return returnedResult;
+			return this.inboundCallFlowService.listInboundCallMappings();
 
 		}
 
@@ -84,8 +82,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 
 			ParameterValidation.Validate("destinationUri", destinationUri);
 
-			string returnedResult = this.inboundCallFlowService.removeInboundCallMapping(destinationUri);
-			return returnedResult;
+			return this.inboundCallFlowService.removeInboundCallMapping(destinationUri);
 
 		}
 
@@ -106,10 +103,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 			ParameterValidation.ValidateCollectionAndElements("callFlowIds", callFlowIds);
 			ParameterValidation.Validate("timeWindowMins", timeWindowMins);
 
-			Collection<string> destUrisCollection = destUris;
-			Collection<string> callFlowIdsCollection = callFlowIds;
-			string returnedResult = OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins));
-			return returnedResult;
+			return OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUris, callFlowIds, timeWindowMins));
 
 		}
 
@@ -127,10 +121,8 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 			ParameterValidation.ValidateCollectionAndElements("destUris", destUris);
 			ParameterValidation.Validate("timeWindowMins", timeWindowMins);
 
-			Collection<string> destUrisCollection = destUris;
 			Collection<string> callFlowIdsCollection = new Collection<string>();
-			string returnedResult = OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins));
-			return returnedResult;
+			return OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUris, callFlowIdsCollection, timeWindowMins));
 
 		}
 
@@ -149,9 +141,7 @@ namespace SYRIVO.Sdk.InboundCallFlowCapability
 			ParameterValidation.ValidateCollectionAndElements("callFlowIds", callFlowIds);
 
 			Collection<string> destUrisCollection = new Collection<string>();
-			Collection<string> callFlowIdsCollection = callFlowIds;
-			string returnedResult = OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIdsCollection, timeWindowMins));
-			return returnedResult;
+			return OutboundCallFlowManager.InformationText(this.inboundCallFlowService.getCallFlowInformations(destUrisCollection, callFlowIds, timeWindowMins));
 
 		}
 

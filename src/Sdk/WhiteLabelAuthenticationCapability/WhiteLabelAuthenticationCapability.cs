@@ -14,8 +14,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         public SYRIVO.Sdk.Core.UserToken Login(string userName, string password) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("userName", userName);
             SYRIVO.Sdk.Core.ParameterValidation.Validate("password", password);
-            SYRIVO.Sdk.Core.UserToken retVal = new SYRIVO.Sdk.Core.UserToken(((System.Xml.XmlNode[])(this.whiteLabelAuthenticationService.login(userName, password))));
-            return retVal;
+            return new SYRIVO.Sdk.Core.UserToken(((System.Xml.XmlNode[])(this.whiteLabelAuthenticationService.login(userName, password))));
         }
 
         public void AddUser(string userName) {
@@ -25,13 +24,11 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
 
         public SYRIVO.Sdk.WhiteLabelAuthenticationCapability.User GetUser(string userName) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("userName", userName);
-            SYRIVO.Sdk.WhiteLabelAuthenticationCapability.User retVal = this.whiteLabelAuthenticationService.getUser(userName);
-            return retVal;
+            return this.whiteLabelAuthenticationService.getUser(userName);
         }
 
         public System.Collections.ObjectModel.Collection<string> GetAllUsers() {
-            System.Collections.ObjectModel.Collection<string> retVal = this.whiteLabelAuthenticationService.getAllUsers();
-            return retVal;
+            return this.whiteLabelAuthenticationService.getAllUsers();
         }
 
         public void ChangeUserPassword(string userName, string oldPassword, string newPassword) {
@@ -49,8 +46,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         public void AddUserAttributes(string userName, System.Collections.ObjectModel.Collection<SYRIVO.Sdk.WhiteLabelAuthenticationCapability.UserAttribute> userattributes) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("userName", userName);
             SYRIVO.Sdk.Core.ParameterValidation.ValidateCollectionAndElements("userattributes", userattributes);
-            System.Collections.ObjectModel.Collection<SYRIVO.Sdk.WhiteLabelAuthenticationCapability.UserAttribute> adaptedUserattributes = userattributes;
-            this.whiteLabelAuthenticationService.addUserAttributes(userName, adaptedUserattributes);
+            this.whiteLabelAuthenticationService.addUserAttributes(userName, userattributes);
         }
 
         public void AddUserAttributes(string userName, SYRIVO.Sdk.WhiteLabelAuthenticationCapability.UserAttribute userAttribute) {
@@ -76,8 +72,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         public void RemoveUserAttributes(string userName, System.Collections.ObjectModel.Collection<string> attributenames) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("userName", userName);
             SYRIVO.Sdk.Core.ParameterValidation.ValidateCollectionAndElements("attributenames", attributenames);
-            System.Collections.ObjectModel.Collection<string> adaptedAttributenames = attributenames;
-            this.whiteLabelAuthenticationService.removeUserAttributes(userName, adaptedAttributenames);
+            this.whiteLabelAuthenticationService.removeUserAttributes(userName, attributenames);
         }
 
         public void RemoveUserAttributes(string userName, string attributeName) {
@@ -96,8 +91,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         }
 
         public System.Collections.ObjectModel.Collection<string> GetGroups() {
-            System.Collections.ObjectModel.Collection<string> retVal = this.whiteLabelAuthenticationService.getGroups();
-            return retVal;
+            return this.whiteLabelAuthenticationService.getGroups();
         }
 
         public void AddGroup(string groupName) {
@@ -127,15 +121,13 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         public void AddUsersToGroup(string groupName, System.Collections.ObjectModel.Collection<string> usernames) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("groupName", groupName);
             SYRIVO.Sdk.Core.ParameterValidation.ValidateCollectionAndElements("usernames", usernames);
-            System.Collections.ObjectModel.Collection<string> adaptedUsernames = usernames;
-            this.whiteLabelAuthenticationService.addUsersToGroup(groupName, adaptedUsernames);
+            this.whiteLabelAuthenticationService.addUsersToGroup(groupName, usernames);
         }
 
         public void RemoveUsersFromGroup(string groupName, System.Collections.ObjectModel.Collection<string> usernames) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("groupName", groupName);
             SYRIVO.Sdk.Core.ParameterValidation.ValidateCollectionAndElements("usernames", usernames);
-            System.Collections.ObjectModel.Collection<string> adaptedUsernames = usernames;
-            this.whiteLabelAuthenticationService.removeUsersFromGroup(groupName, adaptedUsernames);
+            this.whiteLabelAuthenticationService.removeUsersFromGroup(groupName, usernames);
         }
 
         public void RemoveUsersFromGroup(string groupName, string userName) {
@@ -148,8 +140,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
 
         public System.Collections.ObjectModel.Collection<string> GetUsersInGroup(string groupName) {
             SYRIVO.Sdk.Core.ParameterValidation.Validate("groupName", groupName);
-            System.Collections.ObjectModel.Collection<string> retVal = this.whiteLabelAuthenticationService.getUsersInGroup(groupName);
-            return retVal;
+            return this.whiteLabelAuthenticationService.getUsersInGroup(groupName);
         }
 
         public void ResetUserPassword(string userName) {
@@ -168,8 +159,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         [System.Xml.Serialization.XmlElement(ElementName="userName")]
         public string UserName {
             get {
-                string result = this.userName;
-                return result;
+                return this.userName;
             }
             set {
                 this.userName = value;
@@ -180,8 +170,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         [System.Xml.Serialization.XmlArray(ElementName="groups")]
         public System.Collections.ObjectModel.Collection<string> Groups {
             get {
-                System.Collections.ObjectModel.Collection<string> result = this.groups;
-                return result;
+                return this.groups;
             }
             set {
                 this.groups = value;
@@ -192,8 +181,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         [System.Xml.Serialization.XmlArrayItem(ElementName="userAttribute", Type=typeof(SYRIVO.Sdk.WhiteLabelAuthenticationCapability.UserAttribute))]
         public System.Collections.ObjectModel.Collection<SYRIVO.Sdk.WhiteLabelAuthenticationCapability.UserAttribute> UserAttributes {
             get {
-                System.Collections.ObjectModel.Collection<SYRIVO.Sdk.WhiteLabelAuthenticationCapability.UserAttribute> result = this.userAttributes;
-                return result;
+                return this.userAttributes;
             }
             set {
                 this.userAttributes = value;
@@ -209,8 +197,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         [System.Xml.Serialization.XmlElement(ElementName="attributeName")]
         public string AttributeName {
             get {
-                string result = this.attributeName;
-                return result;
+                return this.attributeName;
             }
             set {
                 this.attributeName = value;
@@ -220,8 +207,7 @@ namespace SYRIVO.Sdk.WhiteLabelAuthenticationCapability {
         [System.Xml.Serialization.XmlElement(ElementName="attributeValue")]
         public string AttributeValue {
             get {
-                string result = this.attributeValue;
-                return result;
+                return this.attributeValue;
             }
             set {
                 this.attributeValue = value;

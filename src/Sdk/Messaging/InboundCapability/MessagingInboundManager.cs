@@ -48,11 +48,10 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
             ParameterValidation.ValidateCollectionAndElements("recipients", recipients);
             ParameterValidation.Validate("messageText", messageText);
             
-            Collection<string> recipientURIs = recipients;
             
-            string messageId = messagingInboundService.sendMessage(recipientURIs, messageText);
+            string messageId = messagingInboundService.sendMessage(recipients, messageText);
                                     
-            OutboundMessage outboundMessage = new OutboundMessage(){RecipientUris = recipientURIs, 
+            OutboundMessage outboundMessage = new OutboundMessage(){RecipientUris = recipients, 
                                                             MessageText = messageText, MessageId = messageId};
             return outboundMessage;
         }
@@ -82,13 +81,10 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
         /// <returns>OutboundMessage object.</returns>
         public OutboundMessage SendMessage(OutboundMessage message) {
             ParameterValidation.Validate("message", message);
-            Collection<string> recipientURIs = message.RecipientUris;
             
-            message.MessageId = messagingInboundService.sendMessage(recipientURIs, message.MessageText);
+            message.MessageId = messagingInboundService.sendMessage(message.RecipientUris, message.MessageText);
                                     
-                                    
-            OutboundMessage outboundMessage = message;
-            return outboundMessage;
+            return message;
         }
         
         /// <summary>
@@ -150,11 +146,10 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
             ParameterValidation.Validate("url", url);
             
             
-            Collection<string> recipientURIs = recipients;
             
-            string messageId = messagingInboundService.sendMessageWithEventing(recipientURIs, messageText, url);
+            string messageId = messagingInboundService.sendMessageWithEventing(recipients, messageText, url);
                                     
-            OutboundMessage outboundMessage = new OutboundMessage(){RecipientUris = recipientURIs, 
+            OutboundMessage outboundMessage = new OutboundMessage(){RecipientUris = recipients, 
                                                             MessageText = messageText, Url = url, MessageId = messageId};
             return outboundMessage;
         }
@@ -223,9 +218,7 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
         GetMessageDeliveryStatuses(string messageId) {
             ParameterValidation.Validate("messageId", messageId);
             
-            Collection<MessageDeliveryStatus> myresults = messagingInboundService.getMessageDeliveryStatuses(messageId);
-                        
-            return myresults;
+            return messagingInboundService.getMessageDeliveryStatuses(messageId);
         }
         
         /// <summary>
@@ -243,8 +236,7 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
         /// <returns>A Collection of Message objects, each containing all relevant information about a received message.</returns>
         public Collection<Message> GetReceivedMessages() {
             
-            Collection<Message> myMsgs = messagingInboundService.getReceivedMessages("");
-            return myMsgs;
+            return messagingInboundService.getReceivedMessages("");
             
         }
         
@@ -265,8 +257,7 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
         public Collection<Message> GetReceivedMessages(string keyword) {
             ParameterValidation.CheckNotNull("keyword", keyword); // empty string means no keyword
                         
-            Collection<Message> myMsgs = messagingInboundService.getReceivedMessages(keyword);
-            return myMsgs;
+            return messagingInboundService.getReceivedMessages(keyword);
         }
         
         /// <summary>
@@ -291,9 +282,7 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
         /// <returns>Integer count of messages cleared.</returns>
         public int ClearReceivedMessages(Collection<string> msgIds) {
             ParameterValidation.ValidateCollectionAndElements("msgIds", msgIds);
-            Collection<string> messageIds = msgIds;
-            int clearedResult = messagingInboundService.clearReceivedMessages(messageIds);
-            return clearedResult;
+            return messagingInboundService.clearReceivedMessages(msgIds);
         }
         
         /// <summary>
@@ -314,8 +303,7 @@ namespace SYRIVO.Sdk.Messaging.InboundCapability {
             ParameterValidation.Validate("msgId", msgId);
             Collection<string> messageIds = new Collection<string>();
             messageIds.Add(msgId);
-            int clearedResult = this.messagingInboundService.clearReceivedMessages(messageIds);
-            return clearedResult;
+            return this.messagingInboundService.clearReceivedMessages(messageIds);
         }
     }
 }

@@ -22,10 +22,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				Collection<string> result;
-				result = recipientUris;
-				
-				return result;
+				return recipientUris;
 			}
 			set
 			{
@@ -38,10 +35,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				string result;
-				result = messageId;
-				
-				return result;
+				return messageId;
 			}
 			set
 			{
@@ -54,10 +48,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				string result;
-				result = from;
-				
-				return result;
+				return from;
 			}
 			set
 			{
@@ -70,10 +61,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				Collection<MessageDeliveryStatus> result;
-				result = messageDeliveryStatuses;
-				
-				return result;
+				return messageDeliveryStatuses;
 			}
 			set
 			{
@@ -86,10 +74,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				string result;
-				result = messageText;
-				
-				return result;
+				return messageText;
 			}
 			set
 			{
@@ -102,10 +87,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				string result;
-				result = url;
-				
-				return result;
+				return url;
 			}
 			set
 			{

@@ -17,10 +17,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				string result;
-				result = destinationUri;
-				
-				return result;
+				return destinationUri;
 			}
 			set
 			{
@@ -34,10 +31,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			get
 			{
-				MessageStatus result;
-				result = messageStatus;
-				
-				return result;
+				return messageStatus;
 			}
 			set
 			{

@@ -35,12 +35,11 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 			ParameterValidation.Validate("from", from);
 			ParameterValidation.Validate("messageText", messageText);
 		
-			Collection<string> localRecipients = recipients;
-			string messageId = messagingOneWayService.sendMessage(localRecipients, from, messageText);
+			string messageId = messagingOneWayService.sendMessage(recipients, from, messageText);
 		
 			Message result = new Message();
 		
-			result.RecipientUris = localRecipients;
+			result.RecipientUris = recipients;
 			result.From = from;
 			result.MessageText = messageText;
 			result.MessageId = messageId;
@@ -92,12 +91,11 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 			ParameterValidation.ValidateCollectionAndElements("recipients", recipients);
 			ParameterValidation.Validate("messageText", messageText);
 		
-			Collection<string> localRecipients = recipients;
-			string messageId = messagingOneWayService.sendMessage(localRecipients, "SYRIVO Web21C", messageText);
+			string messageId = messagingOneWayService.sendMessage(recipients, "SYRIVO Web21C", messageText);
 		
 			Message result = new Message();
 		
-			result.RecipientUris = localRecipients;
+			result.RecipientUris = recipients;
 			result.MessageText = messageText;
 			result.MessageId = messageId;
 		
@@ -146,8 +144,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			ParameterValidation.Validate("message", message);
 		
-			Collection<string> recipientUris = message.RecipientUris;
-			message.MessageId = messagingOneWayService.sendMessage(recipientUris, message.From, message.MessageText);
+			message.MessageId = messagingOneWayService.sendMessage(message.RecipientUris, message.From, message.MessageText);
 		
 			return message;
 		}
@@ -171,12 +168,11 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 			ParameterValidation.Validate("messageText", messageText);
 			ParameterValidation.Validate("url", url);
 		
-			Collection<string> localRecipients = recipients;
-			string messageId = messagingOneWayService.sendMessageWithEventing(localRecipients, from, messageText, url);
+			string messageId = messagingOneWayService.sendMessageWithEventing(recipients, from, messageText, url);
 		
 			Message result = new Message();
 		
-			result.RecipientUris = localRecipients;
+			result.RecipientUris = recipients;
 			result.From = from;
 			result.MessageText = messageText;
 			result.Url = url;
@@ -236,12 +232,11 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 			ParameterValidation.Validate("messageText", messageText);
 			ParameterValidation.Validate("url", url);
 		
-			Collection<string> localRecipients = recipients;
-			string messageId = messagingOneWayService.sendMessageWithEventing(localRecipients, "SYRIVO Web21C", messageText, url);
+			string messageId = messagingOneWayService.sendMessageWithEventing(recipients, "SYRIVO Web21C", messageText, url);
 		
 			Message result = new Message();
 		
-			result.RecipientUris = localRecipients;
+			result.RecipientUris = recipients;
 			result.MessageText = messageText;
 			result.Url = url;
 			result.MessageId = messageId;
@@ -288,8 +283,7 @@ namespace SYRIVO.Sdk.Messaging.OneWayCapability
 		{
 			ParameterValidation.Validate("messageId", messageId);
 		
-			Collection<MessageDeliveryStatus> result = messagingOneWayService.getMessageDeliveryStatuses(messageId);
-			return result;
+			return messagingOneWayService.getMessageDeliveryStatuses(messageId);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 namespace SYRIVO.Sdk.Messaging.OneWayCapability {
-    using System.Xml.Serialization;
     using System;
     using System.Web.Services.Protocols;
     using System.ComponentModel;

@@ -57,7 +57,7 @@ namespace SYRIVO.Sdk.Session.ConferencingCapability
         {
             ParameterValidation.Validate("conferenceId", conferenceId);
 
-            string endstatus = sessionConferencingService.endConference(conferenceId);
+            sessionConferencingService.endConference(conferenceId);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace SYRIVO.Sdk.Session.ConferencingCapability
         {
             ParameterValidation.Validate("conferenceId", conferenceId);
             ParameterValidation.Validate("participantUri", participantUri);
-            ParameterValidation.Validate("announcementType", (object)announcementType);
+            ParameterValidation.Validate("announcementType", announcementType);
 
             string participantId = sessionConferencingService.inviteParticipant(conferenceId, participantUri, announcementType);
 
@@ -106,7 +106,7 @@ namespace SYRIVO.Sdk.Session.ConferencingCapability
         {
             ParameterValidation.Validate("participantId", participantId);
 
-            string disconnectStatus = sessionConferencingService.disconnectParticipant(participantId);
+            sessionConferencingService.disconnectParticipant(participantId);
         }
 
         /// <summary>

@@ -24,10 +24,9 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         }
                 
         /// <remarks/>
-        public string Url {
+        public new string Url {
             get {
-                string url = base.Url;
-                return url;
+                return base.Url;
             }
             set {
                 base.Url = value;
@@ -35,10 +34,9 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         }
         
         /// <remarks/>
-        public bool UseDefaultCredentials {
+        public new bool UseDefaultCredentials {
             get {
-                bool useDefault = base.UseDefaultCredentials;
-                return useDefault;
+                return base.UseDefaultCredentials;
             }
             set {
                 base.UseDefaultCredentials = value;
@@ -53,24 +51,19 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         [return: System.Xml.Serialization.XmlElementAttribute("status")]
         public string endCall(string callId) {
             object[] results = null;
-            object[] parameters;
             try {
-                string methodName = "endCall";
-                parameters = new object[1];
-                parameters[0] = callId;
-                results = this.Invoke(methodName, parameters);
+                results = this.Invoke("endCall", new object[] {
+                        callId});
             }
             catch (System.Web.Services.Protocols.SoapException soapException) {
                 throw SYRIVO.Sdk.Core.ExceptionResolver.Instance.DeriveException(soapException);
             }
-            string status = (string)(results[0]);
-            return status;
+            return (string)(results[0]);
         }
         
         /// <remarks/>
         private void OnendCallOperationCompleted(object arg) {
-            bool noHandler = this.endCallCompleted == null;
-            if ((noHandler == false)) {
+            if ((this.endCallCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.endCallCompleted(this, new endCallCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
@@ -83,14 +76,11 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         
         /// <remarks/>
         public void endCallAsync(string callId, object userState) {
-            bool notCreated = this.endCallOperationCompleted == null;
-            if ((notCreated == true)) {
+            if ((this.endCallOperationCompleted == null)) {
                 this.endCallOperationCompleted = new System.Threading.SendOrPostCallback(this.OnendCallOperationCompleted);
             }
-            string methodName = "endCall";
-            object[] parameters = new object[1];
-            parameters[0] = callId;
-            this.InvokeAsync(methodName, parameters, this.endCallOperationCompleted, userState);
+            this.InvokeAsync("endCall", new object[] {
+                        callId}, this.endCallOperationCompleted, userState);
         }
         
         /// <remarks/>
@@ -101,24 +91,19 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         [return: System.Xml.Serialization.XmlElementAttribute("callInformation")]
         public CallInformation getCallInformation(string callId) {
             object[] results = null;
-            object[] parameters;
             try {
-                string methodName = "getCallInformation";
-                parameters = new object[1];
-                parameters[0] = callId;
-                results = this.Invoke(methodName, parameters);
+                results = this.Invoke("getCallInformation", new object[] {
+                        callId});
             }
             catch (System.Web.Services.Protocols.SoapException soapException) {
                 throw SYRIVO.Sdk.Core.ExceptionResolver.Instance.DeriveException(soapException);
             }
-            CallInformation information = ((CallInformation)(results[0]));
-            return information;
+            return ((CallInformation)(results[0]));
         }
         
         /// <remarks/>
         private void OngetCallInformationOperationCompleted(object arg) {
-            bool noHandler = this.getCallInformationCompleted == null;
-            if ((noHandler == false)) {
+            if ((this.getCallInformationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.getCallInformationCompleted(this, new getCallInformationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
@@ -131,14 +116,11 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         
         /// <remarks/>
         public void getCallInformationAsync(string callId, object userState) {
-            bool notCreated = this.getCallInformationOperationCompleted == null;
-            if ((notCreated == true)) {
+            if ((this.getCallInformationOperationCompleted == null)) {
                 this.getCallInformationOperationCompleted = new System.Threading.SendOrPostCallback(this.OngetCallInformationOperationCompleted);
             }
-            string methodName = "getCallInformation";
-            object[] parameters = new object[1];
-            parameters[0] = callId;
-            this.InvokeAsync(methodName, parameters, this.getCallInformationOperationCompleted, userState);
+            this.InvokeAsync("getCallInformation", new object[] {
+                        callId}, this.getCallInformationOperationCompleted, userState);
         }
         
         /// <remarks/>
@@ -149,28 +131,23 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         [return: System.Xml.Serialization.XmlElementAttribute("callId")]
         public string makeCall(string callingParty, string calledParty, int dialTimeoutSec, int announcementType, string eventUrl) {
             object[] results = null;
-            object[] parameters;
             try {
-                string methodName = "makeCall";
-                parameters = new object[5];
-                parameters[0] = callingParty;
-                parameters[1] = calledParty;
-                parameters[2] = dialTimeoutSec;
-                parameters[3] = announcementType;
-                parameters[4] = eventUrl;
-                results = this.Invoke(methodName, parameters);
+                results = this.Invoke("makeCall", new object[] {
+                        callingParty,
+                        calledParty,
+                        dialTimeoutSec,
+                        announcementType,
+                        eventUrl});
             }
             catch (System.Web.Services.Protocols.SoapException soapException) {
                 throw SYRIVO.Sdk.Core.ExceptionResolver.Instance.DeriveException(soapException);
             }
-            string callId = (string)(results[0]);
-            return callId;
+            return (string)(results[0]);
         }
         
         /// <remarks/>
         private void OnmakeCallOperationCompleted(object arg) {
-            bool noHandler = this.makeCallCompleted == null;
-            if ((noHandler == false)) {
+            if ((this.makeCallCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.makeCallCompleted(this, new makeCallCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
@@ -183,18 +160,15 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
         
         /// <remarks/>
         public void makeCallAsync(string callingParty, string calledParty, int dialTimeoutSec, int announcementType, string eventUrl, object userState) {
-            bool notCreated = this.makeCallOperationCompleted == null;
-            if ((notCreated == true)) {
+            if ((this.makeCallOperationCompleted == null)) {
                 this.makeCallOperationCompleted = new System.Threading.SendOrPostCallback(this.OnmakeCallOperationCompleted);
             }
-            string methodName = "makeCall";
-            object[] parameters = new object[5];
-            parameters[0] = callingParty;
-            parameters[1] = calledParty;
-            parameters[2] = dialTimeoutSec;
-            parameters[3] = announcementType;
-            parameters[4] = eventUrl;
-            this.InvokeAsync(methodName, parameters, this.makeCallOperationCompleted, userState);
+            this.InvokeAsync("makeCall", new object[] {
+                        callingParty,
+                        calledParty,
+                        dialTimeoutSec,
+                        announcementType,
+                        eventUrl}, this.makeCallOperationCompleted, userState);
         }
         
         /// <remarks/>
@@ -225,8 +199,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
             public string Result {
                 get {
                     this.RaiseExceptionIfNecessary();
-                    string result = ((string)(this.results[0]));
-                    return result;
+                    return ((string)(this.results[0]));
                 }
             }
         }
@@ -245,8 +218,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
             public CallInformation Result {
                 get {
                     this.RaiseExceptionIfNecessary();
-                    CallInformation result = ((CallInformation)(this.results[0]));
-                    return result;
+                    return ((CallInformation)(this.results[0]));
                 }
             }
         }
@@ -265,8 +237,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
             public string Result {
                 get {
                     this.RaiseExceptionIfNecessary();
-                    string result = ((string)(this.results[0]));
-                    return result;
+                    return ((string)(this.results[0]));
                 }
             }
         }
@@ -321,7 +292,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public void EndCall(string callId) {
 			SYRIVO.Sdk.Core.ParameterValidation.Validate("callId", callId);
-			string end_call = sessionThirdPartyCallService.endCall(callId);
+			sessionThirdPartyCallService.endCall(callId);
 		}
 
 		/// <remarks/>
@@ -423,8 +394,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		[System.Xml.Serialization.XmlElement(ElementName="callStatus")]
 		public CallStatus CallStatus {
 			get {
-				CallStatus result = this.callStatus;
-				return result;
+				return this.callStatus;
 			}
 			set {
 				this.callStatus = value;
@@ -435,8 +405,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		[System.Xml.Serialization.XmlElement(ElementName="startTime")]
 		public System.DateTime StartTime {
 			get {
-				System.DateTime result = this.startTime;
-				return result;
+				return this.startTime;
 			}
 			set {
 				this.startTime = value;
@@ -447,8 +416,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		[System.Xml.Serialization.XmlElement(ElementName="duration")]
 		public int Duration {
 			get {
-				int result = this.duration;
-				return result;
+				return this.duration;
 			}
 			set {
 				this.duration = value;
@@ -459,8 +427,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		[System.Xml.Serialization.XmlElement(ElementName="callTerminationCause")]
 		public CallTerminationCause CallTerminationCause {
 			get {
-				CallTerminationCause result = this.callTerminationCause;
-				return result;
+				return this.callTerminationCause;
 			}
 			set {
 				this.callTerminationCause = value;
@@ -472,8 +439,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		public bool CallConnected {
 			get
 			{
-				bool result = callConnected;
-				return result;
+				return callConnected;
 			}
 			set {
 				callConnected = value;
@@ -498,8 +464,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public string CallId {
 			get {
-				string result = callId;
-				return result;
+				return callId;
 			}
 			set {
 				callId = value;
@@ -509,8 +474,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public string CallingParty {
 			get {
-				string result = callingParty;
-				return result;
+				return callingParty;
 			}
 			set {
 				callingParty = value;
@@ -520,8 +484,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public string CalledParty {
 			get {
-				string result = calledParty;
-				return result;
+				return calledParty;
 			}
 			set {
 				calledParty = value;
@@ -531,8 +494,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public SYRIVO.Sdk.Session.ThirdPartyCallCapability.CallInformation CallInformation {
 			get {
-				SYRIVO.Sdk.Session.ThirdPartyCallCapability.CallInformation result = callInformation;
-				return result;
+				return callInformation;
 			}
 			set {
 				callInformation = value;
@@ -542,8 +504,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public int DialTimeoutSec {
 			get {
-				int result = dialTimeoutSec;
-				return result;
+				return dialTimeoutSec;
 			}
 			set {
 				dialTimeoutSec = value;
@@ -553,8 +514,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public int AnnouncementType {
 			get {
-				int result = announcementType;
-				return result;
+				return announcementType;
 			}
 			set {
 				announcementType = value;
@@ -564,8 +524,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 		/// <remarks/>
 		public string EventUrl {
 			get {
-				string result = eventUrl;
-				return result;
+				return eventUrl;
 			}
 			set {
 				eventUrl = value;
@@ -608,8 +567,7 @@ namespace SYRIVO.Sdk.Session.ThirdPartyCallCapability {
 
 		/// <remarks/>
 		public void UpdateCallStatus() {
-			SYRIVO.Sdk.Session.ThirdPartyCallCapability.CallInformation info = mySessionThirdPartyCallManager.GetCallInformation(callId);
-			callInformation = info;
+			callInformation = mySessionThirdPartyCallManager.GetCallInformation(callId);
 		}
 
 		/// <remarks/>

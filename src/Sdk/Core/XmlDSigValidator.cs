@@ -167,9 +167,9 @@ namespace SYRIVO.Sdk.Core
             //The second param should be an element which possesses the 
             //unique Id attribute mapped to the value we just got from the URI Attribute
             //the element retrieved will have the ID i.e. the soapBody id in this case
-            XmlElement xBody = retrieveElementByAttribute(xDoc, "wsu:Id", tempId);
+            XmlElement referencedElement = retrieveElementByAttribute(xDoc, "wsu:Id", tempId);
             //the Id must name exactly one element, else the hash could be checked on another element than the one that is read
-            if (xBody == null || xDoc.SelectNodes("//@*[name()='wsu:Id']").Cast<XmlNode>().Count(id => id.Value == tempId) != 1)
+            if (referencedElement == null || xDoc.SelectNodes("//@*[name()='wsu:Id']").Cast<XmlNode>().Count(id => id.Value == tempId) != 1)
             {
                 return false;
             }
@@ -178,10 +178,10 @@ namespace SYRIVO.Sdk.Core
             //the namespaces for the element must be inserted into the 
             //element's node before they're passed into canonicalizeNode.
             XmlDSigValidator.InsertNamespacesIntoElement(
-                 XmlDSigValidator.RetrieveNameSpaces((XmlElement)xBody.ParentNode),
-                xBody);
+                 XmlDSigValidator.RetrieveNameSpaces((XmlElement)referencedElement.ParentNode),
+                referencedElement);
 
-            Stream XMLStream = canonicalizeNode(xBody);
+            Stream XMLStream = canonicalizeNode(referencedElement);
             navNode.MoveToFollowing("DigestMethod", "http://www.w3.org/2000/09/xmldsig#");
             HashAlgorithm hashAlgorithm = (HashAlgorithm)CryptoConfig.CreateFromName(
                 navNode.GetAttribute("Algorithm", ""));
